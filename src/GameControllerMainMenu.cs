@@ -97,6 +97,11 @@ public class GameControllerMainMenu : Singleton<GameControllerMainMenu> {
 			PlayerPrefs.SetString ("missions_levels", newStringMission + "_" + (currentUnlock + 1));
 			return;
 		}
+
+		// Finishing level 15 of the current mission opens the next mission.
+		if (currentUnlock == 15 && selectedLevel == 15 && missionValue == selectedMissionNo) {
+			UnlockNextMission();
+		}
       
     }
 
