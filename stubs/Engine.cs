@@ -134,6 +134,11 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        public T[] GetComponents<T>()
+        {
+            return components.OfType<T>().ToArray();
+        }
+
         public static GameObject Find(string name)
         {
             return EngineLoop.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
@@ -180,6 +185,16 @@ namespace UnityEngine
         {
             get { return parentTransform; }
             set { SetParent(value); }
+        }
+
+        public int childCount
+        {
+            get { return children.Count; }
+        }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
         }
 
         public void SetParent(Transform newParent)
