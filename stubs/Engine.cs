@@ -359,7 +359,7 @@ namespace UnityEngine
             Time.deltaTime = frameLength * Time.timeScale;
             now += Time.deltaTime;
             SceneManager.BeginFrame();
-            var live = Live(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(b => b.running).ToList();
+            var live = Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.running).ToList();
             foreach (var behaviour in live.Where(b => !b.started))
             {
                 if (behaviour.running)

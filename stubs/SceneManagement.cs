@@ -111,7 +111,7 @@ namespace UnityEngine.SceneManagement
                     EngineLoop.Refresh(behaviour);
                 }
             }
-            foreach (var behaviour in EngineLoop.Live(typeof(MonoBehaviour)).Cast<MonoBehaviour>().ToList())
+            foreach (var behaviour in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 if (!behaviour.destroyed)
                 {
