@@ -283,14 +283,13 @@ public class WeaponsUpgradeHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Each purchase raises the saved level by one. The guard uses &gt;, so the level can still
-    /// climb from Length to Length + 1 before it stops.
+    /// Each purchase raises the saved level by one, and the level stops at the table length.
     /// </summary>
     public void DamagePurchased(int index)
     {
         int currentUpdateLevel = GetDamageUpgradeInfo(index);
 
-        if (currentUpdateLevel > weaponsData[index].damageData.Length)
+        if (currentUpdateLevel >= weaponsData[index].damageData.Length)
         {
             return;
         }
@@ -304,7 +303,7 @@ public class WeaponsUpgradeHandler : MonoBehaviour
     {
         int currentCritialLevel = GetCriticalUpgradeInfo(index);
 
-        if (currentCritialLevel > weaponsData[index].criticalData.Length)
+        if (currentCritialLevel >= weaponsData[index].criticalData.Length)
         {
             return;
         }
@@ -321,7 +320,7 @@ public class WeaponsUpgradeHandler : MonoBehaviour
     {
         int currentAccurateLevel = GetAccurateUpgradeInfo(index);
 
-        if (currentAccurateLevel > weaponsData[index].accurateData.Length)
+        if (currentAccurateLevel >= weaponsData[index].accurateData.Length)
         {
             return;
         }

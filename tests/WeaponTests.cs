@@ -48,6 +48,8 @@ public class WeaponTests : GameTest
 
         weapons.DamagePurchased(1);
         weapons.DamagePurchased(1);
+        // One purchase past the last entry leaves the level at the table length.
+        weapons.DamagePurchased(1);
         Assert.Equal(0.9f, weapons.DamageSliderValue(1), 3);
         Assert.Equal(-1, weapons.NextDamageSliderValue(1));
         Assert.Equal(3866, weapons.GetDamageUpgradePrice(1));
@@ -66,6 +68,8 @@ public class WeaponTests : GameTest
             weapons.CriticalPurchased(2);
             weapons.AccurtatePurchased(2);
         }
+        weapons.CriticalPurchased(2);
+        weapons.AccurtatePurchased(2);
         Assert.Equal(0.9f, weapons.CriticalSliderValue(2), 3);
         Assert.Equal(0.9f, weapons.AccurateSliderValue(2), 3);
         Assert.Equal(-1, weapons.NextCriticalSliderValue(2));
