@@ -179,7 +179,7 @@ public class GameController : MonoBehaviour
             }
 
             //grenade kill count
-            if (isGrenadeKill && isGrenadeKill)
+            if (isGrenade && isGrenadeKill)
             {
                 grenadeKillCount++;
             }

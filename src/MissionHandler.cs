@@ -54,7 +54,7 @@ public class MissionHandler : MonoBehaviour {
         // value 0 only the first mission opens.
         if (currentUnlock <= missionLocks.Length)
         {
-            for (int i = 0; i <= currentUnlock; i++)
+            for (int i = 0; i <= currentUnlock && i < missionLocks.Length; i++)
             {
                 missionLocks[i].SetActive(false);
                 Debug.Log("val is : " + currentUnlock);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AdsManagerManual;
 using Billing;
 using ChartboostSDK;
@@ -66,7 +67,12 @@ public class AdsTests : GameTest
     {
         Menu();
         RewardBasedVideoAd.Instance.MakeReady();
+        var results = new List<RewardedVideoResult>();
+        AdsManager.OnRewardedVideo listener = (type, result, value) => results.Add(result);
+        AdsManager.rewardedVideoCallBack += listener;
         Play("AdsManager ShowRewardedManual");
+        AdsManager.rewardedVideoCallBack -= listener;
+        Assert.Equal(new[] { RewardedVideoResult.Completed }, results);
         Assert.Equal("Great! You have rewarded 100 Cash Successfully.", TextOf("DialogueMessage"));
         Assert.False(AdsManager.Instance.isRewardBaseLoaded());
     }
@@ -78,6 +84,12 @@ public class AdsTests : GameTest
         Play("AdsManager ShowRewardedManual");
         Assert.Equal("Sorry", TextOf("DialogueTitle"));
         Assert.Equal("Video is not available right now.", TextOf("DialogueMessage"));
+
+        // The manual call that found no video reports no later, unrelated video.
+        Play("DialogueManager CloseDialogueBox");
+        Advertisement.MakeReady();
+        Play("AdsManager ShowRewardedVideo Cash 50");
+        Assert.False(Shown("DialogueBox"));
     }
 
     [Fact]

@@ -19,6 +19,16 @@ public class ProgressTests : GameTest
     }
 
     [Fact]
+    public void SaveCountingEveryMissionOpensThemAll()
+    {
+        PlayerPrefs.SetString("missions_levels", "4_0");
+        Menu();
+        Play("MainMenu Play");
+        Assert.DoesNotContain("Exception", Printed());
+        Assert.False(Shown("Mission1Lock") || Shown("Mission2Lock") || Shown("Mission3Lock") || Shown("Mission4Lock"));
+    }
+
+    [Fact]
     public void LevelScreenOpensUnlockedLevelsAndLoadsTheChosenOne()
     {
         PlayerPrefs.SetString("missions_levels", "0_2");

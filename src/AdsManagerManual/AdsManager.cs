@@ -410,8 +410,7 @@ namespace AdsManagerManual
         {
             string type = args.Type;
             double amount = args.Amount;
-            // Listeners are told Completed here, and Skipped again when the ad closes, so a single
-            // watched video reaches listeners twice.
+            // Listeners are told Completed here, and not told again when the ad closes.
             rewardedVideoResult = RewardedVideoResult.Completed;
             if (rewardedVideoCallBack != null)
             {
@@ -427,10 +426,9 @@ namespace AdsManagerManual
         }
         public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
         {
-            // Fires after every close, including after a reward, then starts loading the next
-            // video.
-            rewardedVideoResult = RewardedVideoResult.Skipped;
-            if (rewardedVideoCallBack != null)
+            // Fires after every close; only a video closed before its reward is reported, as
+            // Skipped. Then the next video starts loading.
+            if (rewardedVideoResult != RewardedVideoResult.Completed && rewardedVideoCallBack != null)
             {
                 rewardedVideoCallBack(rewardType, rewardedVideoResult, rewardedVideoValue);
 
@@ -832,8 +830,7 @@ namespace AdsManagerManual
         /// </summary>
         public void ShowRewardedManual()
         {
-            // callBack removes itself on its first call, so the AdMob reward-then-close pair shows
-            // only the first result.
+            // callBack removes itself on its first call, so it shows one result a video.
             rewardedVideoCallBack += callBack;
             // Reward type and amount are fixed here; ShowRewardedVideo takes them for any other
             // reward.
@@ -881,6 +878,8 @@ namespace AdsManagerManual
             // used from here.
             if (isAdmobRewardedVideoLoaded)
             {
+                // Stays Skipped unless the video reports its reward.
+                rewardedVideoResult = RewardedVideoResult.Skipped;
                 rewardBasedVideo.Show();
             }
             else if (Advertisement.IsReady(zone))
@@ -889,6 +888,8 @@ namespace AdsManagerManual
             }
             else
             {
+                // No result will come, so the manual call's listener is dropped.
+                rewardedVideoCallBack -= callBack;
                 DialogueManagerManual.DialogueManager.Instance.ShowDialogueBox("Sorry", "Video is not available right now.", "Ok", "close");
             }
         }
