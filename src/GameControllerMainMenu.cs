@@ -57,7 +57,6 @@ public class GameControllerMainMenu : Singleton<GameControllerMainMenu> {
 
     public int GetCurrentUnlockLevels()
     {
-        string mission = selectedMissionNo.ToString();
         string unlockInfo = PlayerPrefs.GetString("missions_levels", "0_0");
         string[] singleInfo = unlockInfo.Split(new string[] { "_" }, System.StringSplitOptions.None);
 

@@ -340,20 +340,17 @@ public class WeaponsUpgradeHandler : MonoBehaviour
     /// </summary>
     int GetDamageUpgradeInfo(int index)
     {
-        int currentUpdateLevel = PlayerPrefs.GetInt("Weapon_" + index + "DamageUpdate");
-        return currentUpdateLevel;
+        return PlayerPrefs.GetInt("Weapon_" + index + "DamageUpdate");
     }
 
     int GetCriticalUpgradeInfo(int index)
     {
-        int currentCritialLevel = PlayerPrefs.GetInt("Weapon_" + index + "CriticalUpdate");
-        return currentCritialLevel;
+        return PlayerPrefs.GetInt("Weapon_" + index + "CriticalUpdate");
     }
 
     int GetAccurateUpgradeInfo(int index)
     {
-        int currentAccurateLevel = PlayerPrefs.GetInt("Weapon_" + index + "AccurateUpdate");
-        return currentAccurateLevel;
+        return PlayerPrefs.GetInt("Weapon_" + index + "AccurateUpdate");
     }
 
 
